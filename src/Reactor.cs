@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using UnityEngine;
 using System.Collections.Generic;
 public class Reactor : MonoBehaviour, IShipSystem
