@@ -14,7 +14,7 @@ public static class Program
 	{
 		BuildScenes();
 		Host.Load(0);
-		for (string line; !Host.quit && (line = System.Console.ReadLine()) != null;)
+		for (string line; !Host.HasQuit && (line = System.Console.ReadLine()) != null;)
 			Run(line);
 	}
 
@@ -189,21 +189,21 @@ public static class Program
 	// Stands in for a scene's UI button or the editor's: the call, then the frame it happens in.
 	static void Send(string name, string method)
 	{
-		var target = Host.objects.FirstOrDefault(o => o.activeSelf && o.name == name);
+		var target = Host.Objects.FirstOrDefault(o => o.activeSelf && o.name == name);
 		if (target == null)
 		{
 			System.Console.WriteLine("no object " + name);
 			return;
 		}
 		target.SendMessage(method);
-		if (!Host.quit)
+		if (!Host.HasQuit)
 			Host.Frame();
 	}
 
 	static void Status()
 	{
 		const BindingFlags members = BindingFlags.Public | BindingFlags.Instance;
-		foreach (var o in Host.objects.Where(o => o.activeSelf))
+		foreach (var o in Host.Objects.Where(o => o.activeSelf))
 			System.Console.WriteLine(o.name + " " + o.transform.position + string.Concat(
 				o.GetComponents<Component>().Where(c => c is not Transform).Select(c => " | " + c.GetType().Name + string.Concat(
 					c.GetType().GetFields(members).Select(f => $" {f.Name}={Show(f.GetValue(c))}").Concat(

@@ -12,7 +12,7 @@ namespace UnityEngine
 
 		// Only components on active objects are found.
 		public static T FindObjectOfType<T>() where T : Object =>
-			Host.objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+			Host.Objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
 
 		// A copy of the object, at its position, with copies of its components.
 		public static GameObject Instantiate(GameObject original)
@@ -32,7 +32,7 @@ namespace UnityEngine
 				DestroyImmediate(child.gameObject);
 			gameObject.transform.parent = null;
 			gameObject.activeSelf = false;
-			Host.objects.Remove(gameObject);
+			Host.Objects.Remove(gameObject);
 		}
 	}
 
@@ -46,7 +46,7 @@ namespace UnityEngine
 		public GameObject(string name = "New Game Object")
 		{
 			this.name = name;
-			Host.objects.Add(this);
+			Host.Objects.Add(this);
 			transform = AddComponent<Transform>();
 		}
 

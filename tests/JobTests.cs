@@ -15,7 +15,7 @@ public class JobTests
 	public JobTests()
 	{
 		Host.Output = printed.Add;
-		Host.quit = false;
+		Host.HasQuit = false;
 		Program.BuildScenes();
 		Host.Load(1);
 	}
@@ -26,7 +26,7 @@ public class JobTests
 			Program.Run(command);
 	}
 
-	static T Get<T>(string name) => Host.objects.First(o => o.name == name).GetComponent<T>();
+	static T Get<T>(string name) => Host.Objects.First(o => o.name == name).GetComponent<T>();
 
 	static string Shown(string name) => Get<Text>(name).text;
 
@@ -186,7 +186,7 @@ public class JobTests
 		Assert.Contains("log: Restarting", printed);
 		Host.Load(3);
 		Run("send LevelManager Quit");
-		Assert.True(Host.quit);
+		Assert.True(Host.HasQuit);
 	}
 
 	[Fact]
