@@ -202,14 +202,20 @@ public static class Program
 
 	static void Status()
 	{
-		const BindingFlags members = BindingFlags.Public | BindingFlags.Instance;
 		foreach (var o in Host.Objects.Where(o => o.activeSelf))
-			System.Console.WriteLine(o.name + " " + o.transform.position + string.Concat(
-				o.GetComponents<Component>().Where(c => c is not Transform).Select(c => " | " + c.GetType().Name + string.Concat(
-					c.GetType().GetFields(members).Select(f => $" {f.Name}={Show(f.GetValue(c))}").Concat(
-					c.GetType().GetProperties(members | BindingFlags.DeclaredOnly).Select(p => $" {p.Name}={Show(p.GetValue(c))}"))))));
+			System.Console.WriteLine(o.name + " " + o.transform.position
+				+ string.Concat(o.GetComponents<Component>().Where(c => c is not Transform).Select(Describe)));
 		foreach (var call in Host.Gui)
 			System.Console.WriteLine("gui " + call);
+	}
+
+	// A component with its public fields, and the properties its own class declares.
+	static string Describe(Component c)
+	{
+		const BindingFlags members = BindingFlags.Public | BindingFlags.Instance;
+		var fields = c.GetType().GetFields(members).Select(f => $" {f.Name}={Show(f.GetValue(c))}");
+		var properties = c.GetType().GetProperties(members | BindingFlags.DeclaredOnly).Select(p => $" {p.Name}={Show(p.GetValue(c))}");
+		return " | " + c.GetType().Name + string.Concat(fields.Concat(properties));
 	}
 
 	// A list shows as its count.

@@ -11,8 +11,7 @@ namespace UnityEngine
 		public override string ToString() => name ?? GetType().Name;
 
 		// Only components on active objects are found.
-		public static T FindObjectOfType<T>() where T : Object =>
-			Host.Objects.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>().FirstOrDefault();
+		public static T FindObjectOfType<T>() where T : Object => Host.Live().OfType<T>().FirstOrDefault();
 
 		// A copy of the object, at its position, with copies of its components.
 		public static GameObject Instantiate(GameObject original)
