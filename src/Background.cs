@@ -15,9 +15,7 @@ public class Background : MonoBehaviour
     void Update()
     {
         float speed = FindObjectOfType<Engine>().currentSpeed;
-        // Each frame adds time since start times speed, so scrolling speeds up even at constant
-        // speed.
-        offset += Time.time * speed * 0.01f;
+        offset += Time.deltaTime * speed * 0.01f;
         renderer.material.SetTextureOffset("_MainTex", new Vector2(offset, 0.0f));
     }
 }

@@ -172,7 +172,10 @@ public class JobTests
 		Assert.Equal(engine.normalSpeed, engine.currentSpeed, 3);
 		Assert.InRange(ship.position.x, -4, 0);
 		Assert.Contains(Get<SpriteRenderer>("Engine").sprite, engine.spriteSeriesOn);
-		Assert.True(Get<Renderer>("Background").material.textureOffset.x > 0);
+		var offset = Get<Renderer>("Background").material.textureOffset.x;
+		Assert.True(offset > 0);
+		Run("wait 60");
+		Assert.Equal(offset + engine.currentSpeed * 0.01f, Get<Renderer>("Background").material.textureOffset.x, 6);
 		Run("wait 2400");
 		Assert.Equal(3, Application.loadedLevel);
 	}
