@@ -49,7 +49,6 @@ public class Engine : Consumer
             currentDrain = drain;
             targetSpeed = normalSpeed;
             FindObjectOfType<Background>().stopped = false;
-            currentDrain = drain;
             currentSpriteSeries = spriteSeriesOn;
             // On a state change the timer goes negative, so the new sprite series shows this
             // frame.
@@ -62,7 +61,6 @@ public class Engine : Consumer
             currentDrain = 0;
             targetSpeed = powerDownSpeed;
             FindObjectOfType<Background>().stopped = true;
-            currentDrain = 0;
             currentSpriteSeries = spriteSeriesOff;
             if (prevActivation)
             {
