@@ -7,8 +7,8 @@ public class BulkTurnOnOnce : ActionOnce
 
 	public override void Act ()
 	{
-		foreach (Consumer sysCnsumer in consumers) {
-			sysCnsumer.StartUp ();
+		foreach (Consumer consumer in consumers) {
+			consumer.StartUp ();
 		}
         // Needs a Background1 and a Background2 with an AudioSource in the scene, or this throws
         // after the consumers have started.

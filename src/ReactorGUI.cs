@@ -18,8 +18,8 @@ public class ReactorGUI : MonoBehaviour
 		GUI.color = color;
 		
 		// The bar never drops below 5% of full height, even at ratio 0.
-		float actualHeigth = rectBG.height * Mathf.SmoothStep (0.05f, 1.0f, ratio);
-		GUI.BeginGroup (new Rect (Screen.width - rectBG.xMax, Screen.height - rectBG.yMin - actualHeigth, rectBG.width, actualHeigth));
+		float actualHeight = rectBG.height * Mathf.SmoothStep (0.05f, 1.0f, ratio);
+		GUI.BeginGroup (new Rect (Screen.width - rectBG.xMax, Screen.height - rectBG.yMin - actualHeight, rectBG.width, actualHeight));
 		GUI.DrawTexture (new Rect (0, 0, rectBG.width, rectBG.height), lifeBarBG);
 		GUI.EndGroup ();
 	}
