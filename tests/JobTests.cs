@@ -7,7 +7,7 @@ using Xunit;
 // The stand-in engine is one static host, so the tests take turns.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of ../shared/JOBS.md, played through the start's scenes and typed commands; 17 frames walk one tile.
+// One test a job the game offers, played through the start's scenes and typed commands; 17 frames walk one tile.
 public class JobTests
 {
 	readonly List<string> printed = new List<string>();
